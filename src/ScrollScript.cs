@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class ScrollScript : MonoBehaviour {
+	public Vector2 speed = new Vector2(3,0);
+	public Vector2 direction = new Vector2(-1,0);
+	
+	void Update () {
+		
+		// The default speed 3 and direction -1 move left at 3 units per second, scaled by frame
+		// time.
+		Vector3 movement = new Vector3 (speed.x *direction.x,speed.y*direction.y,0);
+		
+		movement *= Time.deltaTime;
+		
+		transform.Translate (movement);
+	}
+	
+}
