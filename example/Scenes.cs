@@ -119,6 +119,8 @@ public static class Scenes
         Obj("Timer").With<tk2dTextMesh>().gameObject.With<TimeHandler>();
         Obj("Pause").With<AudioSource>();
         Obj("Fade").With<fade_script>().fadeImg = Obj("FadeImage", active: false).With<Image>().gameObject;
+        Obj("EnemyBullet", tag: "enemyBullet").With<BoxCollider>();
+        Obj("Bullet", tag: "bullet").With<BoxCollider>();
         Obj("HealthBar").With<Image>().gameObject.With<healthController>().Player = player;
         Obj("StaminaBar").With<Image>().gameObject.With<staminaController>().Player = player;
 

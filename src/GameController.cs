@@ -16,6 +16,7 @@ public class GameController : MonoBehaviour
         // zeroed for the new level.
         Static = this;
         GameManager.Instance.checkpointsCollected = 0;
+        GameManager.Instance.trainingCounter = 0;
         GameManager.Instance.innocentPeople = 0;
         GameManager.Instance.fingBoxCount = 0;
         GameManager.Instance.hitAllCheckPoints = false;
