@@ -239,6 +239,8 @@ public static class Scenes
         var spawner = Obj("Spawner", L[6]).With<WaveSpawner>();
         spawner.waves = new[] { 1, 2 }.Select(_ => new WaveSpawner.Wave { enemy = new[] { thief.transform }, count = 3, rate = 1 }).ToArray();
         spawner.spawnPoints = Objs("Spawn", 2, L[6]).Select(s => s.transform).ToArray();
+        spawner.spawnPoints[0].localPosition = new Vector3(-10, 0, 0);
+        spawner.spawnPoints[1].localPosition = new Vector3(10, 0, 0);
 
         // Level 8: twelve to fight with the bat, and a dummy that bullets hurt.
         GameObject[] bullies = Objs("Bully", 12, L[7]);
@@ -271,7 +273,8 @@ public static class Scenes
         waypoints.positions = Objs("Pos", 4, waypoints.gameObject);
         for (int i = 0; i < 4; i++) waypoints.positions[i].transform.localPosition = new Vector3(0, 0, 10 * i);
         waypoints.stopPoint = Obj("StopPoint", level);
-        waypoints.enemies = Objs("Enemy", enemies, level, false);
+        // Level 10's handler brings on only its last enemy; the others are there from the start.
+        waypoints.enemies = Enumerable.Range(1, enemies).Select(i => Obj("Enemy" + i, level, enemies == 5 && i < 5)).ToArray();
         foreach (GameObject enemy in waypoints.enemies) enemy.With<v_AIMotor>();
         GameObject companion = Obj("Companion", level, tag: "CompanionAI");
         companion.With<v_AICompanion>();
