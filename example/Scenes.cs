@@ -135,7 +135,7 @@ public static class Scenes
         var lw = Obj("LevelObjects").With<levelWiseObjectActive>();
         lw.fatBoys = Enumerable.Range(0, 12).Select(i => Obj("FatBoy" + i, active: new[] { 0, 1, 3, 4, 7, 8, 10 }.Contains(i))).ToArray();
         lw.fatBoys[0].With<LookAt>();
-        Obj("Spine", lw.fatBoys[0]).With<LookAt_Spine>();
+        Obj("Spine", lw.fatBoys[1]).With<LookAt_Spine>();
         lw.classRoom = Obj("ClassRoom");
         lw.bat = Obj("Bat");
         lw.schoolPublic = Obj("SchoolPublic");
@@ -245,7 +245,6 @@ public static class Scenes
         // Level 8: twelve to fight with the bat, and a dummy that bullets hurt.
         GameObject[] bullies = Objs("Bully", 12, L[7]);
         foreach (GameObject bully in bullies) bully.With<v_AIMotor>();
-        Obj("EnemyBar", bullies[0]).With<billboardBar>();
         GameObject dummy = Obj("Dummy", L[7]);
         dummy.With<CollisionScript>().filling = Obj("DummyBar", dummy).With<Image>();
 
@@ -281,7 +280,9 @@ public static class Scenes
         companion.With<BoxCollider>();
         companion.With<NavMeshAgent>();
         companion.With<FollowPlayer>();
-        Obj("CompanionBar", level).With<Image>().gameObject.With<companionHealthController>().companion = companion;
+        GameObject bar = Obj("CompanionBar", level);
+        bar.With<Image>().gameObject.With<companionHealthController>().companion = companion;
+        bar.With<billboardBar>();
         var goal = Obj("EscortGoal", level).With<escortStoryScript>();
         goal.gameObject.With<BoxCollider>();
         goal.Anim = Obj("GoalAnim", level, false);

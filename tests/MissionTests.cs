@@ -90,6 +90,9 @@ public class MissionTests : GameTest
         Run("abcd".Where(c => c.ToString() != letter.tag).Select(c => "send Checker checkAlpha" + char.ToUpper(c)).ToArray());
         Run("touch OnTriggerExit2D Checker " + letter.name, "send Checker checkAlpha" + letter.tag.ToUpper());
         Assert.Equal(0, GameManager.Instance.englishClassScore);
+        Assert.True(letter.transform.position.x < Obj("AlphaPos").transform.position.x);
+        Run("wait 6");
+        Assert.False(letter);
     }
 
     void OpenCards()
@@ -213,6 +216,10 @@ public class MissionTests : GameTest
         Run("send Board8 readyToStart");
         string ball = Shoot();
         Assert.Equal(50f, Get<Rigidbody>(ball).velocity.z, 3);
+        Vector3 toAim = (Obj("Aim").transform.position - Obj("Player").transform.position).normalized;
+        Assert.Equal(toAim.x, Obj("Player").transform.forward.x, 3);
+        Assert.Equal(270f, Obj("Person1").transform.localEulerAngles.y, 2);
+        Assert.True(Obj("Person1").transform.localPosition.x < 0);
         Run("touch OnCollisionEnter " + ball + " Thief1", "touch OnCollisionEnter " + ball + " Thief2");
         Assert.Equal("1/10", Get<tk2dTextMesh>("EnemyCount").text);
         Assert.Equal("Untagged", Obj("Thief1").tag);

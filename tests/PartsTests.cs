@@ -20,7 +20,7 @@ public class PartsTests : GameTest
         Assert.Equal(0, Get<Image>("DummyBar").fillAmount);
         Run("set Companion v_AICompanion.currentHealth 30");
         Assert.Equal(0.3f, Get<Image>("CompanionBar").fillAmount, 3);
-        Run("set Companion v_AICompanion.currentHealth -5", "wait 2.9");
+        Run("set Companion v_AICompanion.currentHealth 0", "wait 2.9");
         Assert.Equal(0, Get<Image>("CompanionBar").fillAmount);
         Assert.False(Active("FailPopup"));
         Run("wait 0.2");
@@ -105,6 +105,7 @@ public class PartsTests : GameTest
     [Fact]
     public void MenuEffectsTweenScrollAndBlink()
     {
+        Assert.Equal(0, Get<tk2dSprite>("Stars").color.a);
         Run("wait 0.4");
         Assert.Equal(1.1f, Obj("PlayButton").transform.localScale.x, 1);
         Assert.InRange(Obj("RateButton").transform.localScale.y, 0.8f, 0.99f);
@@ -115,19 +116,41 @@ public class PartsTests : GameTest
         Assert.Equal(Time.time * 0.1f, Get<Renderer>("Background").sharedMaterial.GetTextureOffset("_MainTex").x, 3);
         Assert.True(Get<ParticleSystem>("partical1").isPlaying);
         Assert.Equal(50, Get<Renderer>("collision").sortingOrder);
+        Assert.InRange(Obj("Globe").transform.eulerAngles.y, 349f, 352f);
         Run("send MainMenu btnPlay", "wait 3.6");
         Assert.Equal(7.1f, Obj("PlayPanel").transform.position.x, 2);
+        float[] before = { Obj("Arrow").transform.localScale.x, Obj("DownArrow").transform.position.y, Obj("LeftArrow").transform.position.x };
+        Run("wait 0.1");
+        Assert.NotEqual(before[0], Obj("Arrow").transform.localScale.x);
+        Assert.NotEqual(before[1], Obj("DownArrow").transform.position.y);
+        Assert.NotEqual(before[2], Obj("LeftArrow").transform.position.x);
     }
 
     [Fact]
     public void FollowersAndWatchersFaceThePlayer()
     {
         Play(4);
+        Obj("Main Camera").transform.eulerAngles = new Vector3(0, 90, 0);
+        Run("wait 0.1");
+        Assert.Equal(1f, Obj("CompanionBar").transform.forward.x, 3);
         Vector3 player = Obj("Player").transform.position;
         Assert.Equal(player, Get<NavMeshAgent>("Companion").destination);
         Vector3 toPlayer = (player - Obj("FatBoy0").transform.position).normalized;
         Assert.Equal(toPlayer.x, Obj("FatBoy0").transform.forward.x, 3);
         Assert.Equal(toPlayer.z, Obj("Spine").transform.forward.z, 3);
+    }
+
+    [Fact]
+    public void PeopleWalkTwentyUnitsAndTurnBack()
+    {
+        Play(1);
+        Run("wait 1");
+        Assert.InRange(Obj("Walker1").transform.localPosition.z, 1f, 2f);
+        Assert.InRange(Obj("Walker2").transform.localPosition.z, -2f, -1f);
+        Assert.Equal(180f, Obj("Walker2").transform.localEulerAngles.y, 2);
+        Run("wait 19");
+        Assert.Equal(180f, Obj("Walker1").transform.localEulerAngles.y, 2);
+        Assert.InRange(Obj("Walker1").transform.localPosition.z, 19f, 20f);
     }
 
     [Fact]
