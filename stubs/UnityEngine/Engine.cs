@@ -209,12 +209,12 @@ namespace UnityEngine
             c.resumeAt = c.routine.Current is WaitForSeconds w ? time + w.seconds : 0;
         }
 
-        internal static void Send(GameObject go, string method, object value, bool requireReceiver)
+        internal static void Send(GameObject go, string method, object value)
         {
             bool received = false;
             foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
                 Guard(() => received |= b.Call(method, value));
-            if (!received && requireReceiver) Debug.LogError("SendMessage " + method + " has no receiver on " + go.name + "!");
+            if (!received) Debug.LogError("SendMessage " + method + " has no receiver on " + go.name + "!");
         }
 
         // Like Unity, a script's exception is logged and the frame goes on.

@@ -118,8 +118,8 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public void SendMessage(string methodName) => Engine.Send(this, methodName, null, true);
-        public void SendMessage(string methodName, object value) => Engine.Send(this, methodName, value, true);
+        public void SendMessage(string methodName) => Engine.Send(this, methodName, null);
+        public void SendMessage(string methodName, object value) => Engine.Send(this, methodName, value);
 
         // Active objects only, by name.
         public static GameObject Find(string name) => Engine.Live().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
