@@ -21,7 +21,7 @@ public static class Host
         {
             string output;
             try { output = Run(line); }
-            catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException) { output = "error: " + e.Message; }
+            catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException || e is InvalidCastException) { output = "error: " + e.Message; }
             if (output.Length > 0) Console.WriteLine(output);
         }
     }
@@ -48,7 +48,7 @@ public static class Host
             case "send" when w.Length == 4: Find(w[1]).SendMessage(w[2], Number(w[3])); break;
             case "key": Engine.Press(Enum.Parse<KeyCode>(w[1])); break;
             case "mouse": Engine.mousePosition = new Vector3(Convert.ToSingle(Number(w[1])), Convert.ToSingle(Number(w[2])), 0); break;
-            case "touch": Touch(w[1], Find(w[2]), Find(w[3])); break;
+            case "touch": output = Touch(w[1], Find(w[2]), Find(w[3])); break;
             case "set": Set(Find(w[1]), w[2], w[3]); break;
             case "wait":
                 for (int i = (int)Math.Round(float.Parse(w[1], CultureInfo.InvariantCulture) / Frame); i > 1; i--) Engine.Step(Frame);
@@ -75,12 +75,18 @@ public static class Host
     static object Number(string s) => s.Contains('.') ? float.Parse(s, CultureInfo.InvariantCulture) : (object)int.Parse(s);
 
     // A physics contact: OnTrigger* get OTHER's collider (2D for *2D), OnCollision* a Collision.
-    static void Touch(string message, GameObject target, GameObject other)
+    // As in Unity, there is none where either object is inactive or has its collider disabled.
+    static string Touch(string message, GameObject target, GameObject other)
     {
+        if (Off(target) || Off(other)) return "no contact: " + target.name + " or " + other.name + " is inactive or its collider disabled";
         object arg = message.EndsWith("2D") ? other.GetComponent<Collider2D>()
             : message.StartsWith("OnCollision") ? new Collision(other) : other.GetComponent<Collider>();
         target.SendMessage(message, arg);
+        return "";
     }
+
+    static bool Off(GameObject g) => !g.activeInHierarchy || g.GetComponent<Collider>() is Collider c && !c.enabled
+        || g.GetComponent<Collider2D>() is Collider2D d && !d.enabled;
 
     // What the Inspector, or a hit, would change: COMPONENT.FIELD to VALUE.
     static void Set(GameObject target, string member, string value)
@@ -90,7 +96,8 @@ public static class Host
             .SelectMany(a => a.GetTypes()).First(t => t.Name == p[0]));
         MemberInfo m = c.GetType().GetMember(p[1])[0];
         Type type = m is FieldInfo f ? f.FieldType : ((PropertyInfo)m).PropertyType;
-        object v = type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+        float[] xyz = type == typeof(Vector3) ? value.Split(',').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray() : null;
+        object v = xyz != null ? new Vector3(xyz[0], xyz[1], xyz[2]) : type.IsEnum ? Enum.Parse(type, value) : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
         if (m is FieldInfo field) field.SetValue(c, v); else ((PropertyInfo)m).SetValue(c, v);
     }
 

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class MissionTests : GameTest
@@ -246,6 +247,8 @@ public class MissionTests : GameTest
         Assert.False(Active("FatBoy8"));
         Assert.True(Active("FatBoy9"));
         Assert.True(Active("OtherButton7"));
+        Run(Enumerable.Repeat("touch OnCollisionEnter Dummy Bullet", 8).ToArray());
+        Assert.Equal(0, Get<Image>("DummyBar").fillAmount);
         for (int i = 1; i <= 11; i++) Kill("Bully" + i);
         Assert.False(Active("WinPopup"));
         Kill("Bully12");

@@ -16,8 +16,6 @@ public class PartsTests : GameTest
         Assert.Equal(0, Count("EnemyBullet"));
         Assert.Equal(0.96f, Get<Image>("HealthBar").fillAmount, 3);
         Assert.Equal(0.25f, Get<Image>("StaminaBar").fillAmount, 3);
-        Run(Enumerable.Repeat("touch OnCollisionEnter Dummy Bullet", 8).ToArray());
-        Assert.Equal(0, Get<Image>("DummyBar").fillAmount);
         Run("set Companion v_AICompanion.currentHealth 30");
         Assert.Equal(0.3f, Get<Image>("CompanionBar").fillAmount, 3);
         Run("set Companion v_AICompanion.currentHealth 0", "wait 2.9");

@@ -209,11 +209,13 @@ namespace UnityEngine
             c.resumeAt = c.routine.Current is WaitForSeconds w ? time + w.seconds : 0;
         }
 
+        // As in Unity, an inactive object gets no message; a receiver that throws still received it.
         internal static void Send(GameObject go, string method, object value)
         {
+            if (!go.activeInHierarchy) return;
             bool received = false;
             foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
-                Guard(() => received |= b.Call(method, value));
+                if (b.Method(method) != null) { received = true; Guard(() => b.Call(method, value)); }
             if (!received) Debug.LogError("SendMessage " + method + " has no receiver on " + go.name + "!");
         }
 
