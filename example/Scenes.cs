@@ -90,6 +90,7 @@ public static class Scenes
     static void GamePlay()
     {
         GameObject cam = Obj("Main Camera", tag: "MainCamera");
+        cam.transform.position = new Vector3(0, 0, -10); // ten units behind the drag quad, which it sees
         cam.With<Camera>().gameObject.With<vThirdPersonCamera>();
         GameObject player = Obj("Player", tag: "Player");
         player.With<Rigidbody>();

@@ -22,8 +22,7 @@ public class Drag : MonoBehaviour {
     public event Action ActionUpEvent;
 
     void OnMouseDown() {
-        // screenPoint is never assigned, so its z stays 0 and the camera projection uses zero
-        // depth.
+        screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
         offset = gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
         if (ActionDownEvent != null) ActionDownEvent();
     }

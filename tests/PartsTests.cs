@@ -156,9 +156,11 @@ public class PartsTests : GameTest
     {
         Play(1);
         Assert.NotNull(Get<BoxCollider>("DragQuad"));
-        Run("mouse 640 360", "send DragQuad OnMouseDown", "mouse 712 288", "send DragQuad OnMouseDrag", "send DragQuad OnMouseUp");
-        Vector3 moved = Obj("DragQuad").transform.position - Obj("Main Camera").transform.position;
-        Assert.Equal(new Vector3(1, -1, 0).ToString(), moved.ToString());
+        Vector3 start = Obj("DragQuad").transform.position;
+        Run("mouse 640 360", "send DragQuad OnMouseDown", "mouse 712 432", "send DragQuad OnMouseDrag", "send DragQuad OnMouseUp");
+        // 72 pixels of the 720-pixel height of a 60-degree view, ten units from the camera.
+        float shift = 72 * 2 * 10 * (float)System.Math.Tan(System.Math.PI / 6) / 720;
+        Assert.Equal(new Vector3(shift, shift, 0).ToString(), (Obj("DragQuad").transform.position - start).ToString());
     }
 
     [Fact]

@@ -11,17 +11,28 @@ namespace UnityEngine
         public void Play() => playCount++;
     }
 
+    // Perspective like Unity's default camera: a vertical field of view over the 1280 x 720 screen,
+    // through the camera's position and rotation; a screen point's z is the depth along its forward.
     public class Camera : Behaviour
     {
-        public float orthographicSize = 5;
+        public float fieldOfView = 60;
 
         public static Camera main => GameObject.FindGameObjectWithTag("MainCamera")?.GetComponent<Camera>();
 
-        // A plain orthographic mapping: the screen's centre is the camera's position.
+        // World units per pixel at a depth.
+        float Unit(float depth) => 2 * depth * (float)System.Math.Tan(fieldOfView * Mathf.Deg2Rad / 2) / Screen.height;
+
         public Vector3 ScreenToWorldPoint(Vector3 p)
         {
-            float unit = 2 * orthographicSize / Screen.height;
-            return transform.position + new Vector3((p.x - Screen.width / 2f) * unit, (p.y - Screen.height / 2f) * unit, p.z);
+            float unit = Unit(p.z);
+            return transform.position + transform.rotation * new Vector3((p.x - Screen.width / 2f) * unit, (p.y - Screen.height / 2f) * unit, p.z);
+        }
+
+        public Vector3 WorldToScreenPoint(Vector3 p)
+        {
+            Vector3 v = Quaternion.Inverse(transform.rotation) * (p - transform.position);
+            float unit = Unit(v.z);
+            return new Vector3(v.x / unit + Screen.width / 2f, v.y / unit + Screen.height / 2f, v.z);
         }
     }
 
