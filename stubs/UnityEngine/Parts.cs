@@ -1,5 +1,6 @@
 // Stand-in for Unity's plain components: they keep the values the scripts set and read, with no
 // audio, rendering, particles, animation or physics engine behind them. Contacts come from the host.
+// The camera maps screen points to the world and back as Unity's default perspective camera does.
 using System.Collections.Generic;
 
 namespace UnityEngine
