@@ -185,10 +185,10 @@ namespace UnityEngine
         }
 
         // Calls a message method; one that returns IEnumerator runs as a coroutine.
-        internal bool Call(string methodName, object value)
+        internal void Call(string methodName, object value)
         {
             MethodInfo m = Method(methodName);
-            if (m == null) return false;
+            if (m == null) return;
             ParameterInfo[] ps = m.GetParameters();
             object[] args = ps.Length == 0 ? null
                 : new[] { value == null || ps[0].ParameterType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, ps[0].ParameterType) };
@@ -197,7 +197,6 @@ namespace UnityEngine
                 if (m.Invoke(m.IsStatic ? null : this, args) is IEnumerator routine) StartCoroutine(routine);
             }
             catch (TargetInvocationException e) { throw e.InnerException; }
-            return true;
         }
     }
 }
