@@ -163,7 +163,7 @@ public class LevelsScript : MonoBehaviour
 		if(btnPress==false && number<=PlayerPrefs.GetInt("Level"))
 		{
 			MainMissions[0].SetActive(false);
-			MainMissions[0].SetActive(false);
+			MainMissions[1].SetActive(false);
 			GameObject.Find("Play").GetComponent<tk2dButton>().enabled=false;
 			GameObject.Find("Back").GetComponent<tk2dButton>().enabled=false;
 			

@@ -23,7 +23,7 @@ public class MainMenuScript : MonoBehaviour
 	/// </summary>
 	void Update(){
 		Screen.orientation=ScreenOrientation.LandscapeLeft;
-		if (Input.GetKey(KeyCode.Escape)) {
+		if (Input.GetKeyDown(KeyCode.Escape)) {
 					btnExit();
 		}
 	}

@@ -91,6 +91,7 @@ public class TsAdsManager : MonoBehaviour {
     /// next ShowAdmobInterstitial.
     /// </summary>
     public static void InitializeAdmobInterstitial(){
+   		if(interstitial!=null) interstitial.Destroy();
    		interstitial = new InterstitialAd(AMInterstitialLoc);
     	interstitial.LoadAd(createAdRequest());
 	}

@@ -21,12 +21,12 @@ public class miniGame2 : MonoBehaviour
     }
 
     /// <summary>
-    /// Taps count only while isBoxOpen is true. A firstMatch of 0 means no card is face up, so card
-    /// numbers must not be 0.
+    /// Taps count only while isBoxOpen is true, and not on the card already face up. A firstMatch
+    /// of 0 means no card is face up, so card numbers must not be 0.
     /// </summary>
     void checkPuzzle(int num)
     {
-        if (GameManager.Instance.isBoxOpen)
+        if (GameManager.Instance.isBoxOpen && GameManager.Instance.firstBox != this.gameObject)
         {
             if (GameManager.Instance.firstMatch == 0)
             {

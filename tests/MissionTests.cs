@@ -109,6 +109,8 @@ public class MissionTests : GameTest
     public void MemoryCardsWinWhenAllTwelvePairsMatch()
     {
         OpenCards();
+        Run("send Card1 checkPuzzle 1", "send Card1 checkPuzzle 1");
+        Assert.NotNull(Get<miniGame2>("Card1"));
         Run(Enumerable.Range(1, 24).Select(k => "send Card" + k + " checkPuzzle " + (k + 1) / 2).ToArray());
         Assert.Null(Get<miniGame2>("Card24"));
         Assert.Null(Get<BoxCollider>("Card1"));

@@ -50,5 +50,11 @@ namespace GoogleMobileAds.Api
             Console.WriteLine(loaded ? "AdMob interstitial shown" : "AdMob interstitial not loaded");
             loaded = false;
         }
+
+        public void Destroy()
+        {
+            loaded = false;
+            Console.WriteLine("AdMob interstitial " + id + " destroyed");
+        }
     }
 }
